@@ -27,6 +27,11 @@ internal unsafe partial struct IBindCtx : IVTable<IBindCtx, IBindCtx.Vtbl>, IVTa
         }
     }
 
+    internal unsafe HRESULT QueryInterface(global::System.Guid* riid, void** ppvObject)
+    {
+        return ((Vtbl*)lpVtbl)->QueryInterface_1((IBindCtx*)Unsafe.AsPointer(ref this), riid, ppvObject);
+    }
+
     [UnmanagedCallersOnly(CallConvs = new global::System.Type[] { typeof(global::System.Runtime.CompilerServices.CallConvStdcall) })]
     private static HRESULT RegisterObjectBound(IBindCtx* pThis, IUnknown* punk)
     {
@@ -114,6 +119,11 @@ internal unsafe partial struct IBindCtx : IVTable<IBindCtx, IBindCtx.Vtbl>, IVTa
         }
     }
 
+    internal unsafe void SetBindOptions(BIND_OPTS* pbindopts)
+    {
+        ((Vtbl*)lpVtbl)->SetBindOptions_7((IBindCtx*)Unsafe.AsPointer(ref this), pbindopts).ThrowOnFailure();
+    }
+
     [OverloadResolutionPriority(1)]
     internal void GetBindOptions(ref BIND_OPTS pbindopts)
     {
@@ -139,6 +149,11 @@ internal unsafe partial struct IBindCtx : IVTable<IBindCtx, IBindCtx.Vtbl>, IVTa
         {
                return (HRESULT)__exception.HResult;
         }
+    }
+
+    internal unsafe void GetBindOptions(BIND_OPTS* pbindopts)
+    {
+        ((Vtbl*)lpVtbl)->GetBindOptions_8((IBindCtx*)Unsafe.AsPointer(ref this), pbindopts).ThrowOnFailure();
     }
 
     [UnmanagedCallersOnly(CallConvs = new global::System.Type[] { typeof(global::System.Runtime.CompilerServices.CallConvStdcall) })]
@@ -252,7 +267,23 @@ internal unsafe partial struct IBindCtx : IVTable<IBindCtx, IBindCtx.Vtbl>, IVTa
         return __result;
     }
 
+    static void IVTable<IBindCtx, Vtbl>.PopulateVTable(Vtbl* vtable)
+    {
+        vtable->RegisterObjectBound_4 = &RegisterObjectBound;
+        vtable->RevokeObjectBound_5 = &RevokeObjectBound;
+        vtable->ReleaseBoundObjects_6 = &ReleaseBoundObjects;
+        vtable->SetBindOptions_7 = &SetBindOptions;
+        vtable->GetBindOptions_8 = &GetBindOptions;
+        vtable->GetRunningObjectTable_9 = &GetRunningObjectTable;
+        vtable->RegisterObjectParam_10 = &RegisterObjectParam;
+        vtable->GetObjectParam_11 = &GetObjectParam;
+        vtable->EnumObjectParam_12 = &EnumObjectParam;
+        vtable->RevokeObjectParam_13 = &RevokeObjectParam;
+    }
+
     internal static readonly Guid IID_Guid = new Guid(0x0000000E, 0x0000, 0x0000, 0xC0, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x46);
+
+    static ref readonly Guid IComIID.Guid => ref IID_Guid;
 
     internal struct Vtbl
     {

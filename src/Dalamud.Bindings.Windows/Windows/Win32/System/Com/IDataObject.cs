@@ -27,6 +27,11 @@ internal unsafe partial struct IDataObject : IVTable<IDataObject, IDataObject.Vt
         }
     }
 
+    internal unsafe HRESULT QueryInterface(global::System.Guid* riid, void** ppvObject)
+    {
+        return ((Vtbl*)lpVtbl)->QueryInterface_1((IDataObject*)Unsafe.AsPointer(ref this), riid, ppvObject);
+    }
+
     [OverloadResolutionPriority(1)]
     internal void GetData(in FORMATETC pformatetcIn, out STGMEDIUM pmedium)
     {
@@ -53,6 +58,11 @@ internal unsafe partial struct IDataObject : IVTable<IDataObject, IDataObject.Vt
         {
                return (HRESULT)__exception.HResult;
         }
+    }
+
+    internal unsafe void GetData(FORMATETC* pformatetcIn, STGMEDIUM* pmedium)
+    {
+        ((Vtbl*)lpVtbl)->GetData_4((IDataObject*)Unsafe.AsPointer(ref this), pformatetcIn, pmedium).ThrowOnFailure();
     }
 
     [OverloadResolutionPriority(1)]
@@ -83,6 +93,11 @@ internal unsafe partial struct IDataObject : IVTable<IDataObject, IDataObject.Vt
         }
     }
 
+    internal unsafe void GetDataHere(FORMATETC* pformatetc, STGMEDIUM* pmedium)
+    {
+        ((Vtbl*)lpVtbl)->GetDataHere_5((IDataObject*)Unsafe.AsPointer(ref this), pformatetc, pmedium).ThrowOnFailure();
+    }
+
     [OverloadResolutionPriority(1)]
     internal HRESULT QueryGetData(in FORMATETC pformatetc)
     {
@@ -111,6 +126,11 @@ internal unsafe partial struct IDataObject : IVTable<IDataObject, IDataObject.Vt
         {
                return (HRESULT)__exception.HResult;
         }
+    }
+
+    internal unsafe HRESULT QueryGetData(FORMATETC* pformatetc)
+    {
+        return ((Vtbl*)lpVtbl)->QueryGetData_6((IDataObject*)Unsafe.AsPointer(ref this), pformatetc);
     }
 
     [OverloadResolutionPriority(1)]
@@ -144,6 +164,11 @@ internal unsafe partial struct IDataObject : IVTable<IDataObject, IDataObject.Vt
         }
     }
 
+    internal unsafe HRESULT GetCanonicalFormatEtc(FORMATETC* pformatectIn, FORMATETC* pformatetcOut)
+    {
+        return ((Vtbl*)lpVtbl)->GetCanonicalFormatEtc_7((IDataObject*)Unsafe.AsPointer(ref this), pformatectIn, pformatetcOut);
+    }
+
     [OverloadResolutionPriority(1)]
     internal void SetData(in FORMATETC pformatetc, in STGMEDIUM pmedium, BOOL fRelease)
     {
@@ -170,6 +195,11 @@ internal unsafe partial struct IDataObject : IVTable<IDataObject, IDataObject.Vt
         {
                return (HRESULT)__exception.HResult;
         }
+    }
+
+    internal unsafe void SetData(FORMATETC* pformatetc, STGMEDIUM* pmedium, BOOL fRelease)
+    {
+        ((Vtbl*)lpVtbl)->SetData_8((IDataObject*)Unsafe.AsPointer(ref this), pformatetc, pmedium, fRelease).ThrowOnFailure();
     }
 
     [UnmanagedCallersOnly(CallConvs = new global::System.Type[] { typeof(global::System.Runtime.CompilerServices.CallConvStdcall) })]
@@ -218,6 +248,11 @@ internal unsafe partial struct IDataObject : IVTable<IDataObject, IDataObject.Vt
         {
                return (HRESULT)__exception.HResult;
         }
+    }
+
+    internal unsafe void DAdvise(FORMATETC* pformatetc, uint advf, IAdviseSink* pAdvSink, uint* pdwConnection)
+    {
+        ((Vtbl*)lpVtbl)->DAdvise_10((IDataObject*)Unsafe.AsPointer(ref this), pformatetc, advf, pAdvSink, pdwConnection).ThrowOnFailure();
     }
 
     [UnmanagedCallersOnly(CallConvs = new global::System.Type[] { typeof(global::System.Runtime.CompilerServices.CallConvStdcall) })]
@@ -271,7 +306,22 @@ internal unsafe partial struct IDataObject : IVTable<IDataObject, IDataObject.Vt
         return __result;
     }
 
+    static void IVTable<IDataObject, Vtbl>.PopulateVTable(Vtbl* vtable)
+    {
+        vtable->GetData_4 = &GetData;
+        vtable->GetDataHere_5 = &GetDataHere;
+        vtable->QueryGetData_6 = &QueryGetData;
+        vtable->GetCanonicalFormatEtc_7 = &GetCanonicalFormatEtc;
+        vtable->SetData_8 = &SetData;
+        vtable->EnumFormatEtc_9 = &EnumFormatEtc;
+        vtable->DAdvise_10 = &DAdvise;
+        vtable->DUnadvise_11 = &DUnadvise;
+        vtable->EnumDAdvise_12 = &EnumDAdvise;
+    }
+
     internal static readonly Guid IID_Guid = new Guid(0x0000010E, 0x0000, 0x0000, 0xC0, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x46);
+
+    static ref readonly Guid IComIID.Guid => ref IID_Guid;
 
     [ComImport]
     [Guid("0000010E-0000-0000-C000-000000000046")]

@@ -1,0 +1,5 @@
+namespace Windows.Win32.System.Com;
+
+internal partial struct IEnumFORMATETC
+{
+}
