@@ -48,7 +48,7 @@ internal unsafe partial struct IBindCtx : IVTable<IBindCtx, IBindCtx.Vtbl>, IVTa
         }
         catch (Exception __exception)
         {
-               return (HRESULT)__exception.HResult;
+            return (HRESULT)__exception.HResult;
         }
     }
 
@@ -68,7 +68,7 @@ internal unsafe partial struct IBindCtx : IVTable<IBindCtx, IBindCtx.Vtbl>, IVTa
         }
         catch (Exception __exception)
         {
-               return (HRESULT)__exception.HResult;
+            return (HRESULT)__exception.HResult;
         }
     }
 
@@ -88,7 +88,7 @@ internal unsafe partial struct IBindCtx : IVTable<IBindCtx, IBindCtx.Vtbl>, IVTa
         }
         catch (Exception __exception)
         {
-               return (HRESULT)__exception.HResult;
+            return (HRESULT)__exception.HResult;
         }
     }
 
@@ -96,7 +96,7 @@ internal unsafe partial struct IBindCtx : IVTable<IBindCtx, IBindCtx.Vtbl>, IVTa
     internal void SetBindOptions(in BIND_OPTS pbindopts)
     {
         fixed (BIND_OPTS* pbindopts2 = &pbindopts)
-        this.SetBindOptions(pbindopts2);
+            this.SetBindOptions(pbindopts2);
     }
 
     [UnmanagedCallersOnly(CallConvs = new global::System.Type[] { typeof(global::System.Runtime.CompilerServices.CallConvStdcall) })]
@@ -115,7 +115,7 @@ internal unsafe partial struct IBindCtx : IVTable<IBindCtx, IBindCtx.Vtbl>, IVTa
         }
         catch (Exception __exception)
         {
-               return (HRESULT)__exception.HResult;
+            return (HRESULT)__exception.HResult;
         }
     }
 
@@ -128,7 +128,7 @@ internal unsafe partial struct IBindCtx : IVTable<IBindCtx, IBindCtx.Vtbl>, IVTa
     internal void GetBindOptions(ref BIND_OPTS pbindopts)
     {
         fixed (BIND_OPTS* pbindopts2 = &pbindopts)
-        this.GetBindOptions(pbindopts2);
+            this.GetBindOptions(pbindopts2);
     }
 
     [UnmanagedCallersOnly(CallConvs = new global::System.Type[] { typeof(global::System.Runtime.CompilerServices.CallConvStdcall) })]
@@ -147,7 +147,7 @@ internal unsafe partial struct IBindCtx : IVTable<IBindCtx, IBindCtx.Vtbl>, IVTa
         }
         catch (Exception __exception)
         {
-               return (HRESULT)__exception.HResult;
+            return (HRESULT)__exception.HResult;
         }
     }
 
@@ -172,7 +172,7 @@ internal unsafe partial struct IBindCtx : IVTable<IBindCtx, IBindCtx.Vtbl>, IVTa
         }
         catch (Exception __exception)
         {
-               return (HRESULT)__exception.HResult;
+            return (HRESULT)__exception.HResult;
         }
     }
 
@@ -192,7 +192,7 @@ internal unsafe partial struct IBindCtx : IVTable<IBindCtx, IBindCtx.Vtbl>, IVTa
         }
         catch (Exception __exception)
         {
-               return (HRESULT)__exception.HResult;
+            return (HRESULT)__exception.HResult;
         }
     }
 
@@ -212,7 +212,7 @@ internal unsafe partial struct IBindCtx : IVTable<IBindCtx, IBindCtx.Vtbl>, IVTa
         }
         catch (Exception __exception)
         {
-               return (HRESULT)__exception.HResult;
+            return (HRESULT)__exception.HResult;
         }
     }
 
@@ -232,7 +232,7 @@ internal unsafe partial struct IBindCtx : IVTable<IBindCtx, IBindCtx.Vtbl>, IVTa
         }
         catch (Exception __exception)
         {
-               return (HRESULT)__exception.HResult;
+            return (HRESULT)__exception.HResult;
         }
     }
 
@@ -252,7 +252,7 @@ internal unsafe partial struct IBindCtx : IVTable<IBindCtx, IBindCtx.Vtbl>, IVTa
         }
         catch (Exception __exception)
         {
-               return (HRESULT)__exception.HResult;
+            return (HRESULT)__exception.HResult;
         }
     }
 

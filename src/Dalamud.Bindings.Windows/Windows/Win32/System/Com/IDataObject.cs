@@ -37,7 +37,7 @@ internal unsafe partial struct IDataObject : IVTable<IDataObject, IDataObject.Vt
     {
         fixed (STGMEDIUM* pmedium2 = &pmedium)
         fixed (FORMATETC* pformatetcIn2 = &pformatetcIn)
-        this.GetData(pformatetcIn2, pmedium2);
+            this.GetData(pformatetcIn2, pmedium2);
     }
 
     [UnmanagedCallersOnly(CallConvs = new global::System.Type[] { typeof(global::System.Runtime.CompilerServices.CallConvStdcall) })]
@@ -56,7 +56,7 @@ internal unsafe partial struct IDataObject : IVTable<IDataObject, IDataObject.Vt
         }
         catch (Exception __exception)
         {
-               return (HRESULT)__exception.HResult;
+            return (HRESULT)__exception.HResult;
         }
     }
 
@@ -70,7 +70,7 @@ internal unsafe partial struct IDataObject : IVTable<IDataObject, IDataObject.Vt
     {
         fixed (STGMEDIUM* pmedium2 = &pmedium)
         fixed (FORMATETC* pformatetc2 = &pformatetc)
-        this.GetDataHere(pformatetc2, pmedium2);
+            this.GetDataHere(pformatetc2, pmedium2);
     }
 
     [UnmanagedCallersOnly(CallConvs = new global::System.Type[] { typeof(global::System.Runtime.CompilerServices.CallConvStdcall) })]
@@ -89,7 +89,7 @@ internal unsafe partial struct IDataObject : IVTable<IDataObject, IDataObject.Vt
         }
         catch (Exception __exception)
         {
-               return (HRESULT)__exception.HResult;
+            return (HRESULT)__exception.HResult;
         }
     }
 
@@ -124,7 +124,7 @@ internal unsafe partial struct IDataObject : IVTable<IDataObject, IDataObject.Vt
         }
         catch (Exception __exception)
         {
-               return (HRESULT)__exception.HResult;
+            return (HRESULT)__exception.HResult;
         }
     }
 
@@ -160,7 +160,7 @@ internal unsafe partial struct IDataObject : IVTable<IDataObject, IDataObject.Vt
         }
         catch (Exception __exception)
         {
-               return (HRESULT)__exception.HResult;
+            return (HRESULT)__exception.HResult;
         }
     }
 
@@ -174,7 +174,7 @@ internal unsafe partial struct IDataObject : IVTable<IDataObject, IDataObject.Vt
     {
         fixed (STGMEDIUM* pmedium2 = &pmedium)
         fixed (FORMATETC* pformatetc2 = &pformatetc)
-        this.SetData(pformatetc2, pmedium2, fRelease);
+            this.SetData(pformatetc2, pmedium2, fRelease);
     }
 
     [UnmanagedCallersOnly(CallConvs = new global::System.Type[] { typeof(global::System.Runtime.CompilerServices.CallConvStdcall) })]
@@ -193,7 +193,7 @@ internal unsafe partial struct IDataObject : IVTable<IDataObject, IDataObject.Vt
         }
         catch (Exception __exception)
         {
-               return (HRESULT)__exception.HResult;
+            return (HRESULT)__exception.HResult;
         }
     }
 
@@ -218,7 +218,7 @@ internal unsafe partial struct IDataObject : IVTable<IDataObject, IDataObject.Vt
         }
         catch (Exception __exception)
         {
-               return (HRESULT)__exception.HResult;
+            return (HRESULT)__exception.HResult;
         }
     }
 
@@ -227,7 +227,7 @@ internal unsafe partial struct IDataObject : IVTable<IDataObject, IDataObject.Vt
     {
         fixed (uint* pdwConnection2 = &pdwConnection)
         fixed (FORMATETC* pformatetc2 = &pformatetc)
-        this.DAdvise(pformatetc2, advf, pAdvSink, pdwConnection2);
+            this.DAdvise(pformatetc2, advf, pAdvSink, pdwConnection2);
     }
 
     [UnmanagedCallersOnly(CallConvs = new global::System.Type[] { typeof(global::System.Runtime.CompilerServices.CallConvStdcall) })]
@@ -246,7 +246,7 @@ internal unsafe partial struct IDataObject : IVTable<IDataObject, IDataObject.Vt
         }
         catch (Exception __exception)
         {
-               return (HRESULT)__exception.HResult;
+            return (HRESULT)__exception.HResult;
         }
     }
 
@@ -271,7 +271,7 @@ internal unsafe partial struct IDataObject : IVTable<IDataObject, IDataObject.Vt
         }
         catch (Exception __exception)
         {
-               return (HRESULT)__exception.HResult;
+            return (HRESULT)__exception.HResult;
         }
     }
 
@@ -291,7 +291,7 @@ internal unsafe partial struct IDataObject : IVTable<IDataObject, IDataObject.Vt
         }
         catch (Exception __exception)
         {
-               return (HRESULT)__exception.HResult;
+            return (HRESULT)__exception.HResult;
         }
     }
 
