@@ -21,8 +21,7 @@ internal unsafe partial struct IBindCtx : IVTable<IBindCtx, IBindCtx.Vtbl>, IVTa
         {
             fixed (global::System.Guid* riid2 = &riid)
             {
-                HRESULT __result = this.QueryInterface(riid2, ppvObject2);
-                return __result;
+                return this.QueryInterface(riid2, ppvObject2);
             }
         }
     }

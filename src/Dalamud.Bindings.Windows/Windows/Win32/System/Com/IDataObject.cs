@@ -21,8 +21,7 @@ internal unsafe partial struct IDataObject : IVTable<IDataObject, IDataObject.Vt
         {
             fixed (global::System.Guid* riid2 = &riid)
             {
-                HRESULT __result = this.QueryInterface(riid2, ppvObject2);
-                return __result;
+                return this.QueryInterface(riid2, ppvObject2);
             }
         }
     }
@@ -103,8 +102,7 @@ internal unsafe partial struct IDataObject : IVTable<IDataObject, IDataObject.Vt
     {
         fixed (FORMATETC* pformatetc2 = &pformatetc)
         {
-            HRESULT __result = this.QueryGetData(pformatetc2);
-            return __result;
+            return this.QueryGetData(pformatetc2);
         }
     }
 
@@ -139,8 +137,7 @@ internal unsafe partial struct IDataObject : IVTable<IDataObject, IDataObject.Vt
         fixed (FORMATETC* pformatetcOut2 = &pformatetcOut)
         fixed (FORMATETC* pformatectIn2 = &pformatectIn)
         {
-            HRESULT __result = this.GetCanonicalFormatEtc(pformatectIn2, pformatetcOut2);
-            return __result;
+            return this.GetCanonicalFormatEtc(pformatectIn2, pformatetcOut2);
         }
     }
 
