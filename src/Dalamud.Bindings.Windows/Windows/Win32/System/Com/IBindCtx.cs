@@ -17,11 +17,11 @@ internal unsafe partial struct IBindCtx : IVTable<IBindCtx, IBindCtx.Vtbl>, IVTa
     [OverloadResolutionPriority(1)]
     internal HRESULT QueryInterface(in global::System.Guid riid, out void* ppvObject)
     {
-        fixed (void** ppvObject2 = &ppvObject)
+        fixed (void** ppvObjectLocal = &ppvObject)
         {
-            fixed (global::System.Guid* riid2 = &riid)
+            fixed (global::System.Guid* riidLocal = &riid)
             {
-                return this.QueryInterface(riid2, ppvObject2);
+                return this.QueryInterface(riidLocal, ppvObjectLocal);
             }
         }
     }
@@ -94,8 +94,8 @@ internal unsafe partial struct IBindCtx : IVTable<IBindCtx, IBindCtx.Vtbl>, IVTa
     [OverloadResolutionPriority(1)]
     internal void SetBindOptions(in BIND_OPTS pbindopts)
     {
-        fixed (BIND_OPTS* pbindopts2 = &pbindopts)
-            this.SetBindOptions(pbindopts2);
+        fixed (BIND_OPTS* pbindoptsLocal = &pbindopts)
+            this.SetBindOptions(pbindoptsLocal);
     }
 
     [UnmanagedCallersOnly(CallConvs = new global::System.Type[] { typeof(global::System.Runtime.CompilerServices.CallConvStdcall) })]
@@ -126,8 +126,8 @@ internal unsafe partial struct IBindCtx : IVTable<IBindCtx, IBindCtx.Vtbl>, IVTa
     [OverloadResolutionPriority(1)]
     internal void GetBindOptions(ref BIND_OPTS pbindopts)
     {
-        fixed (BIND_OPTS* pbindopts2 = &pbindopts)
-            this.GetBindOptions(pbindopts2);
+        fixed (BIND_OPTS* pbindoptsLocal = &pbindopts)
+            this.GetBindOptions(pbindoptsLocal);
     }
 
     [UnmanagedCallersOnly(CallConvs = new global::System.Type[] { typeof(global::System.Runtime.CompilerServices.CallConvStdcall) })]

@@ -17,11 +17,11 @@ internal unsafe partial struct IDataObject : IVTable<IDataObject, IDataObject.Vt
     [OverloadResolutionPriority(1)]
     internal HRESULT QueryInterface(in global::System.Guid riid, out void* ppvObject)
     {
-        fixed (void** ppvObject2 = &ppvObject)
+        fixed (void** ppvObjectLocal = &ppvObject)
         {
-            fixed (global::System.Guid* riid2 = &riid)
+            fixed (global::System.Guid* riidLocal = &riid)
             {
-                return this.QueryInterface(riid2, ppvObject2);
+                return this.QueryInterface(riidLocal, ppvObjectLocal);
             }
         }
     }
@@ -34,9 +34,9 @@ internal unsafe partial struct IDataObject : IVTable<IDataObject, IDataObject.Vt
     [OverloadResolutionPriority(1)]
     internal void GetData(in FORMATETC pformatetcIn, out STGMEDIUM pmedium)
     {
-        fixed (STGMEDIUM* pmedium2 = &pmedium)
-        fixed (FORMATETC* pformatetcIn2 = &pformatetcIn)
-            this.GetData(pformatetcIn2, pmedium2);
+        fixed (STGMEDIUM* pmediumLocal = &pmedium)
+        fixed (FORMATETC* pformatetcInLocal = &pformatetcIn)
+            this.GetData(pformatetcInLocal, pmediumLocal);
     }
 
     [UnmanagedCallersOnly(CallConvs = new global::System.Type[] { typeof(global::System.Runtime.CompilerServices.CallConvStdcall) })]
@@ -67,9 +67,9 @@ internal unsafe partial struct IDataObject : IVTable<IDataObject, IDataObject.Vt
     [OverloadResolutionPriority(1)]
     internal void GetDataHere(in FORMATETC pformatetc, ref STGMEDIUM pmedium)
     {
-        fixed (STGMEDIUM* pmedium2 = &pmedium)
-        fixed (FORMATETC* pformatetc2 = &pformatetc)
-            this.GetDataHere(pformatetc2, pmedium2);
+        fixed (STGMEDIUM* pmediumLocal = &pmedium)
+        fixed (FORMATETC* pformatetcLocal = &pformatetc)
+            this.GetDataHere(pformatetcLocal, pmediumLocal);
     }
 
     [UnmanagedCallersOnly(CallConvs = new global::System.Type[] { typeof(global::System.Runtime.CompilerServices.CallConvStdcall) })]
@@ -100,9 +100,9 @@ internal unsafe partial struct IDataObject : IVTable<IDataObject, IDataObject.Vt
     [OverloadResolutionPriority(1)]
     internal HRESULT QueryGetData(in FORMATETC pformatetc)
     {
-        fixed (FORMATETC* pformatetc2 = &pformatetc)
+        fixed (FORMATETC* pformatetcLocal = &pformatetc)
         {
-            return this.QueryGetData(pformatetc2);
+            return this.QueryGetData(pformatetcLocal);
         }
     }
 
@@ -134,10 +134,10 @@ internal unsafe partial struct IDataObject : IVTable<IDataObject, IDataObject.Vt
     [OverloadResolutionPriority(1)]
     internal HRESULT GetCanonicalFormatEtc(in FORMATETC pformatectIn, out FORMATETC pformatetcOut)
     {
-        fixed (FORMATETC* pformatetcOut2 = &pformatetcOut)
-        fixed (FORMATETC* pformatectIn2 = &pformatectIn)
+        fixed (FORMATETC* pformatetcOutLocal = &pformatetcOut)
+        fixed (FORMATETC* pformatectInLocal = &pformatectIn)
         {
-            return this.GetCanonicalFormatEtc(pformatectIn2, pformatetcOut2);
+            return this.GetCanonicalFormatEtc(pformatectInLocal, pformatetcOutLocal);
         }
     }
 
@@ -169,9 +169,9 @@ internal unsafe partial struct IDataObject : IVTable<IDataObject, IDataObject.Vt
     [OverloadResolutionPriority(1)]
     internal void SetData(in FORMATETC pformatetc, in STGMEDIUM pmedium, BOOL fRelease)
     {
-        fixed (STGMEDIUM* pmedium2 = &pmedium)
-        fixed (FORMATETC* pformatetc2 = &pformatetc)
-            this.SetData(pformatetc2, pmedium2, fRelease);
+        fixed (STGMEDIUM* pmediumLocal = &pmedium)
+        fixed (FORMATETC* pformatetcLocal = &pformatetc)
+            this.SetData(pformatetcLocal, pmediumLocal, fRelease);
     }
 
     [UnmanagedCallersOnly(CallConvs = new global::System.Type[] { typeof(global::System.Runtime.CompilerServices.CallConvStdcall) })]
@@ -222,9 +222,9 @@ internal unsafe partial struct IDataObject : IVTable<IDataObject, IDataObject.Vt
     [OverloadResolutionPriority(1)]
     internal void DAdvise(in FORMATETC pformatetc, uint advf, IAdviseSink* pAdvSink, out uint pdwConnection)
     {
-        fixed (uint* pdwConnection2 = &pdwConnection)
-        fixed (FORMATETC* pformatetc2 = &pformatetc)
-            this.DAdvise(pformatetc2, advf, pAdvSink, pdwConnection2);
+        fixed (uint* pdwConnectionLocal = &pdwConnection)
+        fixed (FORMATETC* pformatetcLocal = &pformatetc)
+            this.DAdvise(pformatetcLocal, advf, pAdvSink, pdwConnectionLocal);
     }
 
     [UnmanagedCallersOnly(CallConvs = new global::System.Type[] { typeof(global::System.Runtime.CompilerServices.CallConvStdcall) })]
